@@ -34,7 +34,7 @@ public class GunController : MonoBehaviour {
             Debug.Log(Timer);
 
             // Timer takes time's value before the increment. From a fresh start time is 1, so
-            // burst begins on the third held frame. OnReleasedButton clears only Timer.
+            // burst begins on the third held frame. OnReleasedButton sets time back, so each press does.
             Timer = time++;
                 if(Timer >2 ){
                 // Burst plays the fire animation at five times normal speed.
@@ -87,6 +87,7 @@ public class GunController : MonoBehaviour {
                 Debug.Log("Fire is off");
         fire = false;
         Timer = 0;
+        time = 1;
     }
 
 }
