@@ -60,11 +60,12 @@ public static class Scenes {
 		Make<InputControl>("Player").gameObject.tag = "Player";
 		var camera = Make<Camera>("Camera");
 		camera.gameObject.tag = "camera";
-		camera.transform.position = new Vector3(0.04f, 1.08f, 0.49f);
-		var range = Make<GunSelection>("GunSelection");
+		camera.transform.position = new Vector3(0, 1, 0);
 		// Magazine sizes as the picker's MagazineText shows them; a fire rate for the automatic guns.
-		var guns = new[] { Gun(range, "M1911", 10, 0), Gun(range, "Shotgun", 7, 0), Gun(range, "Mp5", 30, 0.08f),
-			Gun(range, "Ak47", 45, 0.1f), Gun(range, "M4", 30, 0.09f), Gun(range, "Sniper", 10, 0) };
+		// The guns come before GunSelection, so that it shows the counts of the frame's shots.
+		var guns = new[] { Gun("M1911", 10, 0), Gun("Shotgun", 7, 0), Gun("Mp5", 30, 0.08f), Gun("Ak47", 45, 0.1f), Gun("M4", 30, 0.09f), Gun("Sniper", 10, 0) };
+		var range = Make<GunSelection>("GunSelection");
+		foreach (var gun in guns) Set(range, gun.gameObject.name, gun);
 		Func<GunController> held = () => guns.FirstOrDefault(g => g.gameObject.activeInHierarchy);
 
 		var machineGun = Make<Animator>("MachineGun", null, false);
@@ -147,12 +148,11 @@ public static class Scenes {
 		range.RateUs = "https://store.example/rate";
 	}
 
-	static GunController Gun (GunSelection range, string name, int magazineSize, float fireRate) {
+	static GunController Gun (string name, int magazineSize, float fireRate) {
 		var weapon = Make<WeaponBehavior>(name, null, false);
 		weapon.magazineSize = magazineSize;
 		weapon.fireRate = fireRate;
 		weapon.semiAuto = fireRate == 0;
-		Set(range, name, weapon);
 		weapon.gameObject.AddComponent<Animation>();
 		weapon.gameObject.AddComponent<AudioSource>();
 		var controller = weapon.gameObject.AddComponent<GunController>();

@@ -23,9 +23,14 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
+			var from = ((GameObject)original).transform;
 			var go = (GameObject)original.Copy();
-			go.transform.position = position;
-			go.transform.rotation = rotation;
+			var turn = rotation * Quaternion.Inverse(from.rotation);
+			// The copy's children keep their places and turns relative to it.
+			foreach (var t in go.Tree()) {
+				t.position = position + turn * (t.position - from.position);
+				t.rotation = turn * t.rotation;
+			}
 			return Place(go);
 		}
 
@@ -78,6 +83,9 @@ namespace UnityEngine
 		}
 
 		internal void Attach (Component c) { c.gameObject = this; components.Add(c); }
+
+		/// <summary>Its transform and those of all below it.</summary>
+		internal IEnumerable<Transform> Tree () { return new[] { transform }.Concat(transform.children.SelectMany(c => c.gameObject.Tree())); }
 
 		public static GameObject Find (string name) { return Host.Objects.FirstOrDefault(o => o.name == name); }
 
@@ -217,8 +225,11 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
-			var live = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.Live).ToList();
-			foreach (var b in live.Where(b => !b.started && b.Live)) { b.started = true; b.Call("Start"); }
+			// A script made live by another's Start starts in the same frame.
+			List<MonoBehaviour> live;
+			while ((live = Live()).Any(b => !b.started)) {
+				foreach (var b in live.Where(b => !b.started && b.Live)) { b.started = true; b.Call("Start"); }
+			}
 			foreach (var b in live.Where(b => b.started && b.Live)) b.Call("FixedUpdate");
 			foreach (var b in live.Where(b => b.started && b.Live)) b.Call("Update");
 			foreach (var t in timers.ToList()) {
@@ -245,6 +256,8 @@ namespace UnityEngine
 			Load(next.Value);
 			return true;
 		}
+
+		static List<MonoBehaviour> Live () { return objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.Live).ToList(); }
 
 		internal static void LoadNext (int index) { next = index; }
 

@@ -46,5 +46,6 @@ public abstract class Game : IDisposable {
 	protected static GameObject Find (string name) { return GameObject.Find(name); }
 	protected static string Text (string name) { return Find(name).GetComponent<Text>().text; }
 	protected static string Counts () { return Text("BulletslefText") + "/" + Text("TotalammoText"); }
+	protected static GunSelection Range () { return Find("GunSelection").GetComponent<GunSelection>(); }
 	protected static int Count (string name) { return Host.Objects.Count(o => o.name == name); }
 }
