@@ -86,9 +86,11 @@ public static class Program {
 			var button = go.GetComponent<Button>();
 			var slider = go.GetComponent<Slider>();
 			var renderer = go.GetComponent<MeshRenderer>();
+			var camera = go.GetComponent<Camera>();
 			if (text) Console.WriteLine(go.name + ": " + text.text);
 			else if (mesh) Console.WriteLine(go.name + ": " + mesh.text);
 			else if (button) Console.WriteLine(go.name + (button.interactable ? " (button)" : " (button, can't be clicked)"));
+			else if (camera) Console.WriteLine(go.name + " (field of view " + camera.fieldOfView + ")");
 			else if (slider) Console.WriteLine(go.name + " (slider at " + slider.value + ")");
 			else if (go.GetComponent<Image>()) Console.WriteLine(go.name + " (image)");
 			else if (go.GetComponent<Animation>() || go.GetComponent<Animator>()) Console.WriteLine(go.name + " (weapon)");

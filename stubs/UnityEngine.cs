@@ -127,7 +127,9 @@ namespace UnityEngine
 			return b;
 		}
 
-		public void Invoke (string methodName, float time) { Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.now + time, repeat = -1 }); }
+		public void Invoke (string methodName, float time) { InvokeRepeating(methodName, time, -1); }
+
+		/// <summary>A rate below 0 calls it once.</summary>
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.now + time, repeat = repeatRate }); }
 
