@@ -146,7 +146,7 @@ namespace UnityEngine
 		public AnimationClip clip;
 		/// <summary>The name of the clip playing.</summary>
 		public string playing;
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public AnimationState this[string name] {
 			get {
@@ -157,13 +157,6 @@ namespace UnityEngine
 
 		public bool Play (string animation) { playing = animation; return true; }
 		public void CrossFade (string animation) { playing = animation; }
-
-		internal override Component Clone ()
-		{
-			var a = (Animation)base.Clone();
-			a.states = new Dictionary<string, AnimationState>();
-			return a;
-		}
 	}
 
 	public struct AnimatorStateInfo
