@@ -304,16 +304,18 @@ namespace UnityEngine
 
 		static void Remove (GameObject go)
 		{
-			go.inScene = false;
-			objects.Remove(go);
-			foreach (var child in go.transform.children) Remove(child.gameObject);
+			foreach (var t in go.Tree()) {
+				t.gameObject.inScene = false;
+				objects.Remove(t.gameObject);
+			}
 		}
 
 		static void Kill (GameObject go)
 		{
-			go.destroyed = true;
-			foreach (var c in go.components) c.destroyed = true;
-			foreach (var child in go.transform.children) Kill(child.gameObject);
+			foreach (var t in go.Tree()) {
+				t.gameObject.destroyed = true;
+				foreach (var c in t.gameObject.components) c.destroyed = true;
+			}
 		}
 	}
 
