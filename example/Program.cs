@@ -2,6 +2,7 @@
 // until the input ends or the game quits. Each command is followed by one frame; show prints what
 // that frame shows.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
@@ -93,8 +94,23 @@ public static class Program {
 			else if (camera) Console.WriteLine(go.name + " (field of view " + camera.fieldOfView + ")");
 			else if (slider) Console.WriteLine(go.name + " (slider at " + slider.value + ")");
 			else if (go.GetComponent<Image>()) Console.WriteLine(go.name + " (image)");
-			else if (go.GetComponent<Animation>() || go.GetComponent<Animator>()) Console.WriteLine(go.name + " (weapon)");
+			else if (go.GetComponent<Animation>() || go.GetComponent<Animator>()) Console.WriteLine(go.name + " (weapon" + Playing(go) + ")");
 			else if (renderer && renderer.enabled || go.GetComponent<ParticleSystemRenderer>()) Console.WriteLine(go.name + " (seen)");
 		}
+	}
+
+	/// <summary>What a weapon has played: its animation (and speed) or state, and the clip its sound last played.</summary>
+	static string Playing (GameObject go) {
+		var animation = go.GetComponent<Animation>();
+		var animator = go.GetComponent<Animator>();
+		var sound = go.GetComponent<AudioSource>();
+		var parts = new List<string>();
+		if (animation && animation.playing != null) {
+			var speed = animation[animation.playing].speed;
+			parts.Add(animation.playing + (speed != 1 ? " at speed " + speed : ""));
+		}
+		if (animator && animator.state != null) parts.Add(animator.state);
+		if (sound && sound.played) parts.Add("sound " + sound.played.name);
+		return parts.Count > 0 ? ": " + string.Join(", ", parts) : "";
 	}
 }
