@@ -88,12 +88,13 @@ public static class Program {
 			var slider = go.GetComponent<Slider>();
 			var renderer = go.GetComponent<MeshRenderer>();
 			var camera = go.GetComponent<Camera>();
+			var image = go.GetComponent<Image>();
 			if (text) Console.WriteLine(go.name + ": " + text.text);
 			else if (mesh) Console.WriteLine(go.name + ": " + mesh.text);
 			else if (button) Console.WriteLine(go.name + (button.interactable ? " (button)" : " (button, can't be clicked)"));
 			else if (camera) Console.WriteLine(go.name + " (field of view " + camera.fieldOfView + ")");
 			else if (slider) Console.WriteLine(go.name + " (slider at " + slider.value + ")");
-			else if (go.GetComponent<Image>()) Console.WriteLine(go.name + " (image)");
+			else if (image) Console.WriteLine(go.name + " (image" + (image.sprite ? " " + image.sprite.name : "") + ")");
 			else if (go.GetComponent<Animation>() || go.GetComponent<Animator>()) Console.WriteLine(go.name + " (weapon" + Playing(go) + ")");
 			else if (renderer && renderer.enabled || go.GetComponent<ParticleSystemRenderer>()) Console.WriteLine(go.name + " (seen)");
 		}

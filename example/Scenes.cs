@@ -107,7 +107,9 @@ public static class Scenes {
 		bottle.gameObject.AddComponent<MeshRenderer>();
 		spawner.bottle1 = Host.Asset(bottle.gameObject);
 		var background = Make<backgroundmovments>("Background");
+		background.backgroundSpriteRenderer = background.gameObject.AddComponent<Image>();
 		background.backgroundSprites = new[] { "Sky", "Hills", "Dunes" }.Select(n => Make<Image>(n, background.gameObject, false)).ToArray();
+		foreach (var image in background.backgroundSprites) image.sprite = new Sprite { name = image.gameObject.name };
 
 		Set(range, "BulletslefText", Make<Text>("BulletslefText"));
 		Set(range, "TotalammoText", Make<Text>("TotalammoText"));

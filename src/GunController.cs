@@ -46,6 +46,7 @@ public class GunController : MonoBehaviour {
                 }
                 else
                 {
+                Anim["Fire"].speed = 1;
                 Anim.CrossFade("Fire");
 				audioSource.clip = FireSound;
 				audioSource.Play();

@@ -52,8 +52,8 @@ public class GunSelection : MonoBehaviour
 	private Animator animator;
 	private AudioSource audioSource;
 	/// <summary>
-	/// Machine gun magazine size. Every reload refills to this amount and takes the same amount
-	/// from the reserve.
+	/// Machine gun magazine size. Every reload tops the magazine up to this amount with rounds
+	/// taken from the reserve, as far as the reserve goes.
 	/// </summary>
 	private int MGmagzinesie=250;
 	public AudioClip MgFireClip,MgReloadClip,EmptyClip;
@@ -580,14 +580,21 @@ public class GunSelection : MonoBehaviour
 		else if(PlayerPrefs.GetInt("Gun")==8)
 		{
 			
-			// StartCoroutine runs on every frame fire is held, so several explosion coroutines can
-			// be pending at once. greandeonce makes only the first one reduce the count.
-			if(InputControl.fireHold)
+			// A loaded grenade is thrown once: greandebool stays set until the next reload, so
+			// holding or pressing fire again starts no second explosion. greandeonce makes the
+			// explosion reduce the count once.
+			if(InputControl.fireHold && temp && !greandebool)
 			{
 				greandeAnimation.Play("splint");
 				StartCoroutine(ExplosionFnc());
+				greandebool = true;
 			}
 			
+			// A press that would take a grenade from an empty reserve loads nothing.
+			if(bombonce && TotalGreande == 0)
+			{
+				ReloadButtonClick=false;
+			}
 			if(ReloadButtonClick)
 			{
 				temp =Instantiate(Greande, new Vector3(0.2f, 0.99f, 0f),Quaternion.Euler(0, 280, 0)) as GameObject;
@@ -602,6 +609,7 @@ public class GunSelection : MonoBehaviour
 				bombonce=false;
 				}
 				greandeonce=true;
+				greandebool=false;
 				ReloadButtonClick=false;
 			}
 			
@@ -616,18 +624,23 @@ public class GunSelection : MonoBehaviour
 		else if(PlayerPrefs.GetInt("Gun")==9)
 		{
 			
-			if(InputControl.fireHold)
+			if(InputControl.fireHold && TbombTemp && !greandebool)
 			{
-				// As with the grenade, holding fire starts a timer each frame. The countdown
-				// length comes from the clip length in TimeBombExplosionFnc.
+				// As with the grenade, a loaded bomb is armed once. The countdown length comes
+				// from the clip length in TimeBombExplosionFnc.
 				RedPlane.SetActive(true);
 				BombTextMesh.text="Armed";
 				timeBombAudioSource.volume=1;
 				timeBombAudioSource.clip =TimeebombClip;
 				timeBombAudioSource.PlayOneShot(timeBombAudioSource.clip);
 				StartCoroutine(TimeBombExplosionFnc());
+				greandebool = true;
 			}
 			
+			if(bombonce && TotalTimebomb == 0)
+			{
+				ReloadButtonClick=false;
+			}
 			if(ReloadButtonClick)
 			{
 				TbombTemp =Instantiate(TimeBomb, new Vector3(75f, -43f, -218f) ,Quaternion.Euler(90.00f, 343.4042f, 0)) as GameObject;
@@ -641,9 +654,10 @@ public class GunSelection : MonoBehaviour
 				TotalTimebomb= TotalTimebomb-1;
 				bombonce=false;
 				}
-				// The time bomb shares greandeonce and bombonce with the grenade branch. This
-				// works because only one weapon is active in a scene.
+				// The time bomb shares greandeonce, greandebool and bombonce with the grenade
+				// branch. This works because only one weapon is active in a scene.
 				greandeonce=true;
+				greandebool=false;
 				ReloadButtonClick=false;
 			}
 			
@@ -719,8 +733,9 @@ public class GunSelection : MonoBehaviour
 	IEnumerator ReloadBullets () 
 	{
 		yield return new WaitForSeconds (1f);
-		MachineGunRemainingBullet = MGmagzinesie;
-		MachineGunTotalBullet = MachineGunTotalBullet - MGmagzinesie;
+		int rounds = Mathf.Min(MGmagzinesie - MachineGunRemainingBullet, MachineGunTotalBullet);
+		MachineGunRemainingBullet = MachineGunRemainingBullet + rounds;
+		MachineGunTotalBullet = MachineGunTotalBullet - rounds;
 	}
 	
 	

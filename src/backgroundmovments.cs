@@ -10,7 +10,8 @@ public class backgroundmovments : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Integer Range excludes the upper bound, so the array needs at least one entry.
-		backgroundSpriteRenderer = backgroundSprites [Random.Range (0, backgroundSprites.Length)];
+		// Integer Range excludes the upper bound; with no entries the background stays as it is.
+		if (backgroundSprites.Length > 0)
+			backgroundSpriteRenderer.sprite = backgroundSprites [Random.Range (0, backgroundSprites.Length)].sprite;
 	}
 }

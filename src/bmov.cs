@@ -4,7 +4,7 @@ public class bmov : MonoBehaviour {
 	public float x;
 	public float y;
 	public float z;
-	public static bool Bulletcollide;
+	public bool Bulletcollide;
 	// Use this for initialization
 	void Start (){
 		Bulletcollide = false;
@@ -21,7 +21,7 @@ public class bmov : MonoBehaviour {
 	}
 		// Update is called once per frame
 	void Update (){
-		// The flag is static, so one hit removes whichever target checks it first.
+		// Set by the shot that meets this target.
 		if (Bulletcollide) {
 			Destroy (gameObject);
 			Bulletcollide = false;

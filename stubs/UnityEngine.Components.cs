@@ -206,6 +206,8 @@ namespace UnityEngine
 		}
 	}
 
+	public class Sprite : Object { }
+
 	public enum ForceMode { Impulse }
 
 	/// <summary>Moves its object by its velocity each frame; no gravity, a mass of 1.</summary>

@@ -11,7 +11,10 @@ namespace UnityEngine.UI
 		public string text = "";
 	}
 
-	public class Image : Behaviour { }
+	public class Image : Behaviour
+	{
+		public Sprite sprite;
+	}
 
 	public class Slider : Behaviour
 	{

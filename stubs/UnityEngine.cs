@@ -45,6 +45,7 @@ namespace UnityEngine
 		{
 			double due, at = Host.now + t;
 			if (obj is GameObject go && go && (!Host.doomed.TryGetValue(go, out due) || at < due)) Host.doomed[go] = at;
+			else if (obj is Mesh) obj.destroyed = true;
 		}
 	}
 
@@ -315,6 +316,7 @@ namespace UnityEngine
 			foreach (var t in go.Tree()) {
 				t.gameObject.destroyed = true;
 				foreach (var c in t.gameObject.components) c.destroyed = true;
+				foreach (var b in t.gameObject.components.OfType<MonoBehaviour>().Where(b => b.awoken)) b.Call("OnDestroy");
 			}
 		}
 	}
@@ -330,6 +332,11 @@ namespace UnityEngine
 	{
 		static readonly System.Random random = new System.Random();
 		public static int Range (int min, int max) { return random.Next(min, max); }
+	}
+
+	public static class Mathf
+	{
+		public static int Min (int a, int b) { return Math.Min(a, b); }
 	}
 
 	public enum KeyCode { Escape }

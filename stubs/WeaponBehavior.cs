@@ -36,7 +36,7 @@ public class WeaponBehavior : MonoBehaviour {
 			// Each round is a ray from the camera; a bottle that it meets is shot.
 			RaycastHit hit;
 			if (Physics.Raycast(aim.position, aim.forward, out hit) && hit.collider.GetComponent<bmov>()) {
-				bmov.Bulletcollide = true;
+				hit.collider.GetComponent<bmov>().Bulletcollide = true;
 			}
 		}
 		held = inputControl.fireHold;

@@ -58,7 +58,7 @@ public class RangeTests : Game {
 		var flash = Find("MgMuzleFlash").GetComponent<MeshRenderer>();
 		Do("press FireButton");
 		Assert.Equal("Empty", sound.played.name);
-		Do("release FireButton", "click reloadbutton", "wait 0.9");
+		Do("release FireButton", "click reloadbutton", "click reloadbutton", "wait 0.9");
 		Assert.Equal("0/500", Counts());
 		Do("wait 0.2");
 		Assert.Equal("250/250", Counts());
@@ -70,6 +70,12 @@ public class RangeTests : Game {
 		Assert.Equal("MgFire", sound.played.name);
 		Assert.Equal("240/250", Counts());
 		Assert.Equal(10, Count("Shell(Clone)"));
+		Do("key Escape");
+		PlayerPrefs.SetInt("MGRemainBullets", 0);
+		PlayerPrefs.SetInt("MGtotalBullets", 100);
+		Choose(7);
+		Do("click reloadbutton", "wait 1.1");
+		Assert.Equal("100/0", Counts());
 	}
 
 	[Fact]
@@ -82,17 +88,19 @@ public class RangeTests : Game {
 	}
 
 	[Fact]
-	public void GrenadeThrowsExplodesAndReloadsOnceUntilAThrow () {
+	public void GrenadeThrowsOnceExplodesAndReloadsOnceUntilAThrow () {
 		Choose(8);
-		Do("press FireButton", "release FireButton");
+		Do("press FireButton", "wait 0.1", "release FireButton");
 		Assert.Equal("splint", Find("Greande(Clone)").GetComponent<Animation>().playing);
-		Do("wait 1.9");
+		Do("wait 1.8");
 		Assert.Equal(0, Count("Explosion(Clone)"));
 		Do("wait 0.1");
 		Assert.Equal(1, Count("Explosion(Clone)"));
 		Assert.Equal(0, Count("Greande(Clone)"));
 		Assert.Equal("0/3", Counts());
-		Do("click reloadbutton");
+		Do("click reloadbutton", "wait 0.2");
+		Assert.Equal(1, Count("Explosion(Clone)"));
+		Assert.Equal(1, Count("Greande(Clone)"));
 		Range().ReloadButtonFnc();
 		Do("wait 0");
 		Assert.Equal(2, Count("Greande(Clone)"));
@@ -100,21 +108,28 @@ public class RangeTests : Game {
 	}
 
 	[Fact]
-	public void TimeBombArmsAndExplodesAfterTheCountdown () {
+	public void TimeBombArmsOnceAndExplodesAfterTheCountdown () {
+		PlayerPrefs.SetInt("RemainingTimeBomb", 0);
+		PlayerPrefs.SetInt("TotalTimeBomb", 2);
 		Choose(9);
-		Do("press FireButton", "release FireButton");
+		Do("press FireButton", "release FireButton", "click reloadbutton");
+		Assert.DoesNotContain("Exception", Said());
+		Do("press FireButton", "wait 0.1", "release FireButton");
 		Assert.True(Find("RedPlane"));
 		Assert.Equal("Armed", Find("BombText").GetComponent<TextMesh>().text);
 		Assert.Equal("Countdown", Find("TimeBomb(Clone)").GetComponent<AudioSource>().played.name);
-		Do("wait 2.9");
+		Do("wait 2.7");
 		Assert.Equal(0, Count("Explosion(Clone)"));
 		Do("wait 0.2");
 		Assert.Equal(1, Count("Explosion(Clone)"));
-		Assert.Equal("0/3", Counts());
-		Do("click reloadbutton");
+		Assert.Equal("0/1", Counts());
+		Do("click reloadbutton", "wait 0.2");
 		Assert.Equal("Not Armed", Find("BombText").GetComponent<TextMesh>().text);
 		Assert.False(Find("RedPlane"));
-		Assert.Equal("1/2", Counts());
+		Assert.Equal("1/0", Counts());
+		Do("press FireButton", "release FireButton", "wait 3.1", "click reloadbutton");
+		Assert.Equal("0/0", Counts());
+		Assert.Equal(0, Count("TimeBomb(Clone)"));
 	}
 
 	[Fact]
@@ -135,7 +150,12 @@ public class RangeTests : Game {
 		PlayerPrefs.SetInt("TotalGreande", 1);
 		PlayerPrefs.SetInt("RemainingGreande", 0);
 		Choose(8);
-		Do("click reloadbutton", "press FireButton", "release FireButton", "wait 3.6", "click AdvertismentPanlNoButton");
+		Do("press FireButton", "release FireButton");
+		Assert.DoesNotContain("Exception", Said());
+		Do("click reloadbutton", "press FireButton", "release FireButton", "wait 2.1", "click reloadbutton");
+		Assert.Equal("0/0", Counts());
+		Assert.Equal(0, Count("Greande(Clone)"));
+		Do("wait 1.5", "click AdvertismentPanlNoButton");
 		Assert.Equal(0, Host.scene);
 		Assert.Equal(new[] { 0, 0 }, Prefs("TotalGreande", "RemainingGreande"));
 	}

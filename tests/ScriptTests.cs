@@ -41,12 +41,15 @@ public class ScriptTests : Game {
 	}
 
 	[Fact]
-	public void AShotWithNoBottleInTheLineOfFireBreaksNothing () {
+	public void AShotBreaksOnlyTheBottleItMeets () {
 		Choose(1);
 		Do("click reloadbutton", "wait 1.2", "press FireButton", "release FireButton");
 		Assert.Equal(1, Count("Bottle(Clone)"));
 		Do("wait 1.5", "press FireButton", "release FireButton");
 		Assert.Equal(1, Count("Bottle(Clone)"));
+		Do("wait 1.2", "press FireButton", "release FireButton");
+		Assert.Equal(1, Count("Bottle(Clone)"));
+		Assert.True(Find("Bottle(Clone)").transform.position.x > 1);
 	}
 
 	[Fact]
@@ -64,12 +67,13 @@ public class ScriptTests : Game {
 	public void BackgroundPicksOneOfItsImagesEachFrame () {
 		Choose(1);
 		var background = Find("Background").GetComponent<backgroundmovments>();
-		var picks = new HashSet<Image>();
+		var shown = background.backgroundSpriteRenderer;
+		var picks = new HashSet<Sprite>();
 		for (int i = 0; i < 30; i++) {
 			Do("wait 0");
-			picks.Add(background.backgroundSpriteRenderer);
+			picks.Add(shown.sprite);
 		}
-		Assert.Subset(new HashSet<Image>(background.backgroundSprites), picks);
+		Assert.Subset(new HashSet<Sprite>(background.backgroundSprites.Select(image => image.sprite)), picks);
 		Assert.True(picks.Count > 1);
 	}
 
