@@ -1,6 +1,5 @@
 // Replacement for the first-person kit's WeaponBehavior script, written from its callers here: one
 // on each of the six guns, firing and reloading them. GunSelection reads and writes its counts.
-using System;
 using UnityEngine;
 
 public class WeaponBehavior : MonoBehaviour {
@@ -25,7 +24,7 @@ public class WeaponBehavior : MonoBehaviour {
 
 	void Update () {
 		if (GunSelection.ReloadButtonClick) {
-			int rounds = Math.Min(magazineSize - bulletsLeft, ammo);
+			int rounds = Mathf.Min(magazineSize - bulletsLeft, ammo);
 			bulletsLeft += rounds;
 			ammo -= rounds;
 			GunSelection.ReloadButtonClick = false;
