@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -55,7 +54,6 @@ public class GuiController : MonoBehaviour {
 
 
 
-  static Dictionary<string, int> bb;
 	
 	// Use this for initialization
 	void Start () {
