@@ -55,7 +55,7 @@ public class GunSelection : MonoBehaviour
 	/// Machine gun magazine size. Every reload tops the magazine up to this amount with rounds
 	/// taken from the reserve, as far as the reserve goes.
 	/// </summary>
-	private int MGmagzinesie=250;
+	private int MGmagazineSize=250;
 	public AudioClip MgFireClip,MgReloadClip,EmptyClip;
 	private float timer;
 	public ParticleSystem MgParticle;
@@ -733,7 +733,7 @@ public class GunSelection : MonoBehaviour
 	IEnumerator ReloadBullets () 
 	{
 		yield return new WaitForSeconds (1f);
-		int rounds = Mathf.Min(MGmagzinesie - MachineGunRemainingBullet, MachineGunTotalBullet);
+		int rounds = Mathf.Min(MGmagazineSize - MachineGunRemainingBullet, MachineGunTotalBullet);
 		MachineGunRemainingBullet = MachineGunRemainingBullet + rounds;
 		MachineGunTotalBullet = MachineGunTotalBullet - rounds;
 	}
